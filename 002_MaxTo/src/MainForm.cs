@@ -177,7 +177,7 @@ namespace MaxTo
 
 		public void ChangeRegionsHotkey(HotkeyManager.HotkeyAction ha)
 		{
-			if (ha.Name.Contains("Main"))
+			if (ha.Name.Contains("main"))
 			{
 				toolStripMenuItemChangeRectangles_Click(toolStripMenuItemChangeMainRectangles, new EventArgs());
 			}
@@ -255,7 +255,7 @@ namespace MaxTo
 
 		public void HighlightRegionsHotkey(HotkeyManager.HotkeyAction ha)
 		{
-			HighlightRegions(ha.Name.Contains("Main"));
+			HighlightRegions(ha.Name.Contains("main"));
 		}
 
 		public void FitAllRegionsHotkey(HotkeyManager.HotkeyAction ha)
@@ -1062,7 +1062,7 @@ namespace MaxTo
 		{
 			if(splitContainerButtons.IsSplit)
 			{
-				splitContainerButtons.Child1.IsSplit = false;
+				splitContainerButtons.IsSplit = false;
 			}
 
 			if (allScreens) foreach (ChangeRegionForm crf in MonitorForms) crf.Reset();
