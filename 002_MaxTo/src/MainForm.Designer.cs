@@ -9,6 +9,9 @@ namespace MaxTo
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+				// Mono's NotifyIcon does not join the container; its finalizer would touch the
+				// X connection after it is closed.
+				notifyIcon.Dispose();
 			}
 			base.Dispose(disposing);
 		}

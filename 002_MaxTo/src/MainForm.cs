@@ -672,6 +672,7 @@ namespace MaxTo
 				if (126 == m.Msg || (26 == m.Msg && m.WParam.ToInt32() == 47))
 				{
 					SetupRegions(true);
+					LoadRegions();
 					return;
 				}
 				if ((long)WindowMessages.WindowFocusChanged == m.Msg)

@@ -24,7 +24,10 @@ namespace MaxTo
 
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.Run(new MainForm());
+			using (var mainForm = new MainForm())
+			{
+				Application.Run(mainForm);
+			}
 		}
 	}
 }
