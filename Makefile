@@ -9,6 +9,7 @@ all:
 	$(DOTNET) build stubs/InstallerHost/InstallerHost.csproj
 
 test: all
-	cd build/tests && XDG_CONFIG_HOME=$(CURDIR)/build/test-config mono xunit.console.exe MaxTo.Tests.dll -noshadow -parallel none
+	rm -rf build/test-config build/test-registry
+	cd build/tests && XDG_CONFIG_HOME=$(CURDIR)/build/test-config MONO_REGISTRY_PATH=$(CURDIR)/build/test-registry mono xunit.console.exe MaxTo.Tests.dll -noshadow -parallel none
 
 .PHONY: all test

@@ -32,7 +32,7 @@ public class LicensingTests : IDisposable
 		var p = AppFixture.Run("python3", Path.Combine(Build, "../stubs/vendor_server.py") + " 8766 " + args);
 		p.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
 		p.BeginErrorReadLine();
-		Assert.True(AppFixture.Until(() => { lock (log) return log.ToString().Contains("serving"); }));
+		Assert.True(AppFixture.Until(() => { lock (log) return log.ToString().Contains("serving"); }), log.ToString());
 		return p;
 	}
 

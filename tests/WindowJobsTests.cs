@@ -180,6 +180,7 @@ public class WindowJobsTests : IDisposable
 		{
 			// Passive as the default (in memory only), so no balloon tells that the change is temporary
 			settings.PassiveMode = true;
+			settings.RegionConfiguration = "";
 			Click("toolStripMenuItemPassiveMode");
 			// WM_DISPLAYCHANGE: the regions, and with them the disabled areas, are loaded again
 			Win32.PostMessage(form, 126, 0, 0);
