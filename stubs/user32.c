@@ -6,6 +6,7 @@
 #include <X11/Xatom.h>
 #include <X11/keysym.h>
 #include <X11/extensions/Xinerama.h>
+#include <poll.h>
 #include <pthread.h>
 #include <stdio.h>
 #include <string.h>
@@ -330,13 +331,19 @@ static void *hotkey_loop(void *arg)
 {
 	XEvent e;
 	int i;
+	struct pollfd p = { ConnectionNumber(hk), POLLIN, 0 };
 	for (;;) {
-		XNextEvent(hk, &e);
-		if (e.type != KeyPress) continue;
+		/* The connection is only read under the lock, as RegisterHotKey syncs it too; the
+		   timeout picks up events that its XSync queued. */
+		poll(&p, 1, 100);
 		pthread_mutex_lock(&lock);
-		for (i = 0; i < 64; i++)
-			if (hot[i].w && hot[i].kc == e.xkey.keycode && hot[i].mods == (e.xkey.state & (ShiftMask | ControlMask | Mod1Mask | Mod4Mask)))
-				PostMessage(hot[i].w, 0x0312, hot[i].id, hot[i].fs | hot[i].vk << 16);
+		while (XPending(hk)) {
+			XNextEvent(hk, &e);
+			if (e.type != KeyPress) continue;
+			for (i = 0; i < 64; i++)
+				if (hot[i].w && hot[i].kc == e.xkey.keycode && hot[i].mods == (e.xkey.state & (ShiftMask | ControlMask | Mod1Mask | Mod4Mask)))
+					PostMessage(hot[i].w, 0x0312, hot[i].id, hot[i].fs | hot[i].vk << 16);
+		}
 		pthread_mutex_unlock(&lock);
 	}
 	return arg;
