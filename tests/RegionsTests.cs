@@ -21,7 +21,12 @@ public class RegionsTests
 	static string Split(string o, int d, string second = "<Region />") => string.Format("<Region Orientation=\"{0}\" SplitDistance=\"{1}\"><Region />{2}</Region>", o, d, second);
 	static void Load(string xml, params ISplitRectangle[] n) => SplitterSerializer.Load(xml, n[0], n.Skip(1).ToList());
 	static void Press(ISplitRectangle region, string text) => ((SplitContainer)region).Panel1.Controls[0].Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
-	static UserSettings Reread() => (UserSettings)Activator.CreateInstance(typeof(UserSettings), true);
+	static UserSettings Reread()
+	{
+		var s = (UserSettings)Activator.CreateInstance(typeof(UserSettings), true);
+		s.Reload();
+		return s;
+	}
 	SplitContainerButtons Editor => app.Get<SplitContainerButtons>("splitContainerButtons");
 	List<ChangeRegionForm> Monitors => app.Get<List<ChangeRegionForm>>("MonitorForms");
 	List<Rectangle> Used(string list) => app.Get<List<Rectangle>>(list);

@@ -120,6 +120,14 @@ public class WindowJobsTests : IDisposable
 		Sh("xdotool", "keydown shift");
 		Post(WindowMessages.WindowMoved, w);
 		Assert.True(At(w, Right));
+		// Dragging the placed window again keeps the free size that maximize toggles back to
+		Post(WindowMessages.WindowMoving, w);
+		Assert.True(AppFixture.Until(() => app.Ui(() => highlight.Visible)));
+		Post(WindowMessages.WindowMoved, w);
+		Assert.True(AppFixture.Until(() => !app.Ui(() => highlight.Visible)));
+		Sh("xdotool", "keyup shift");
+		Post(WindowMessages.Maximize, w);
+		Assert.True(At(w, Free));
 	}
 
 	[Fact]

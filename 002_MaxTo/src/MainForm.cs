@@ -93,6 +93,7 @@ namespace MaxTo
 		public void SetupRegions(bool HideForms)
 		{
 			SplitContainers.Clear();
+			foreach (ChangeRegionForm crf in MonitorForms) crf.Dispose();
 			MonitorForms.Clear();
 			SplitRectangles.Clear();
 
@@ -142,6 +143,7 @@ namespace MaxTo
 			catch (ArgumentNullException)
 			{
 				MessageBox.Show("An error occured when getting your settings. MaxTo will try to resume without loading your settings");
+				Settings = UserSettings.GetInstance();
 			}
 
 			if (CanNag())
@@ -684,9 +686,6 @@ namespace MaxTo
 				if ((long)WindowMessages.WindowMoving == m.Msg)
 				{
 					RegionHighlightForm highlightForm = RegionHighlightForm.GetInstance();
-					// Any drag makes the window no longer region-placed, so the marker is dropped
-					// here. WindowMoved then remembers the new size.
-					Win32.RemoveProp(m.WParam, "MAXTOMIZED");
 					bool alternativePressed = KeyboardInfo.GetKeyState(Settings.AlternativeProfileKey).IsPressed;
 					bool modifierPressed = KeyboardInfo.GetKeyState(Settings.VirtualKeyModifier).IsPressed;
 					if (modifierPressed || alternativePressed)
@@ -697,6 +696,9 @@ namespace MaxTo
 						highlightForm.Show();
 						return;
 					}
+					// A drag without the keys makes the window no longer region-placed, so the
+					// marker is dropped here. A later snap then remembers its new size.
+					Win32.RemoveProp(m.WParam, "MAXTOMIZED");
 					highlightForm.Hide();
 					return;
 				}

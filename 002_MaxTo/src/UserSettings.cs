@@ -27,14 +27,18 @@ namespace MaxTo
 
 		private UserSettings()
 		{
-			Reload();
 		}
 
+		/// <summary>
+		/// A store that fails to load stays the instance, empty, so its callers go on with the
+		/// default values.
+		/// </summary>
 		public static UserSettings GetInstance()
 		{
 			if (instance == null)
 			{
 				instance = new UserSettings();
+				instance.Reload();
 
 				if (!instance.values.ContainsKey("FirstRunTime"))
 				{

@@ -23,10 +23,10 @@ namespace SetupRemoveNSISInstallation
                 {
                     Microsoft.Win32.RegistryKey rkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(reg, true);
                     string path = (string)rkey.GetValue("UninstallString", "");
+                    rkey.Close();
                     if (path == "") continue;
                     path = path.Trim("\"".ToCharArray());
                     string folder = System.IO.Path.GetDirectoryName(path);
-                    rkey.Close();
                     // The entry goes before the file, so a failed file delete still leaves it
                     // removed.
                     Microsoft.Win32.Registry.LocalMachine.DeleteSubKey(reg);
